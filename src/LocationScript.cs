@@ -133,9 +133,9 @@ public class LocationScript : MonoBehaviour {
 		if(MyGameMode == 2 && MyTargetScore >= 50 && MyTargetScore < 60 ){
 			DustGO.SetActive(true);
 		}else{
-			// Otherwise dust is destroyed, even if a location branch above just turned it on,
-			// except at location 2.
-			if(LocationInt != 2){
+			// Otherwise dust is destroyed, except at the Arab locations 1 and 9, whose branches
+			// above turned it on.
+			if(LocationInt != 1 && LocationInt != 9){
 				Destroy(DustGO);
 			}
 		}

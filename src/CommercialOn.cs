@@ -1,0 +1,8 @@
+using UnityEngine;
+
+public class CommercialOn : MonoBehaviour {
+
+	public void HideBanner(){
+		AdService.HideBanner();
+	}
+}

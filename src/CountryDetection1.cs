@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class CountryDetection1 : MonoBehaviour {
+
+	public string countryCode;
+}

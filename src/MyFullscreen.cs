@@ -1,0 +1,8 @@
+using UnityEngine;
+
+public class MyFullscreen : MonoBehaviour {
+
+	public void ShowFullScreenVideo(){
+		AdService.ShowFullScreenVideo();
+	}
+}

@@ -1,0 +1,8 @@
+using UnityEngine;
+
+public class PlaySingleSound : MonoBehaviour {
+
+	public void PlaySound(){
+		GetComponent<AudioSource>().Play();
+	}
+}

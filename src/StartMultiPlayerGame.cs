@@ -1,0 +1,10 @@
+using UnityEngine;
+
+public class StartMultiPlayerGame : MonoBehaviour {
+
+	public GameObject FirstAnimationGO;
+
+	public void StartFirstAnimation(){
+		FirstAnimationGO.SetActive(true);
+	}
+}
