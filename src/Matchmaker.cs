@@ -233,8 +233,8 @@ public class Matchmaker : MonoBehaviour {
 	}
 	
 	/// <summary>
-	/// Builds a 15-byte frame: outfit (8 bytes), score, shots, hits, multiplier, multiplier
-	/// counter, level, rematch. The receiver depends on this order.
+	/// Builds a 27-byte frame: outfit (8 bytes), score, shots, hits (4 bytes each), multiplier,
+	/// multiplier counter, level (4 bytes), rematch. The receiver depends on this order.
 	/// </summary>
 	public void SendMessage(){
 		
@@ -263,8 +263,8 @@ public class Matchmaker : MonoBehaviour {
 			
 			List<byte> Frame = new List<byte>();
 			
-			// Only byte [0] of each int is kept, which is the low byte on little-endian devices.
-			// Values above 255 wrap, e.g. a score of 300 arrives as 44.
+			// The outfit, multiplier and rematch values keep only byte [0], the low byte on little-endian devices.
+			// Score, shots, hits and level go whole, as 4 bytes each, so values above 255 arrive as sent.
 			Frame.Add (SendCharacter[0]);
 			Frame.Add (SendCloth[0]);
 			Frame.Add (SendGlass[0]);
@@ -273,12 +273,12 @@ public class Matchmaker : MonoBehaviour {
 			Frame.Add (SendBall[0]);
 			Frame.Add (SendTatto[0]);
 			Frame.Add (SkinsByte[0]);
-			Frame.Add (SendScore[0]);
-			Frame.Add (SendShootsStarted[0]);
-			Frame.Add (SendShootsHitted[0]);
+			Frame.AddRange (SendScore);
+			Frame.AddRange (SendShootsStarted);
+			Frame.AddRange (SendShootsHitted);
 			Frame.Add (SendMultiplayer[0]);
 			Frame.Add (SendMultiplierCounter[0]);
-			Frame.Add (SendLevel[0]);
+			Frame.AddRange (SendLevel);
 			Frame.Add (RematchBytes[0]);
 			
 			byte[] SendByte = Frame.ToArray();
@@ -321,12 +321,12 @@ public class Matchmaker : MonoBehaviour {
 			Frame.Add (SendBall[0]);
 			Frame.Add (SendTatto[0]);
 			Frame.Add (SkinsByte[0]);
-			Frame.Add (SendScore[0]);
-			Frame.Add (SendShootsStarted[0]);
-			Frame.Add (SendShootsHitted[0]);
+			Frame.AddRange (SendScore);
+			Frame.AddRange (SendShootsStarted);
+			Frame.AddRange (SendShootsHitted);
 			Frame.Add (SendMultiplayer[0]);
 			Frame.Add (SendMultiplierCounter[0]);
-			Frame.Add (SendLevel[0]);
+			Frame.AddRange (SendLevel);
 			Frame.Add (RematchBytes[0]);
 			
 			byte[] SendByte = Frame.ToArray();

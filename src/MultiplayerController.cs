@@ -1,9 +1,10 @@
+using System;
 using System.Text;
 using GooglePlayGames;
 
 /// <summary>
 /// The online room's listener. What the opponent sends is kept here for the Matchmaker, read by
-/// SendingCounter in the handshake order: name, avatar URL, country code, then 15-byte frames.
+/// SendingCounter in the handshake order: name, avatar URL, country code, then 27-byte frames.
 /// </summary>
 public class MultiplayerController : RealTimeMultiplayerListener {
 
@@ -78,7 +79,7 @@ public class MultiplayerController : RealTimeMultiplayerListener {
 		}else if(SendingCounter == 2){
 			ContryCode = Encoding.UTF8.GetString(data);
 			SendingCounter++;
-		}else if(data.Length == 15){
+		}else if(data.Length == 27){
 
 			// The order Matchmaker.SendMessage writes the frame in.
 			CharacterInt = data[0];
@@ -89,13 +90,13 @@ public class MultiplayerController : RealTimeMultiplayerListener {
 			BallInt = data[5];
 			TattooInt = data[6];
 			SkinsInt = data[7];
-			Target123 = data[8];
-			TotalShoots = data[9];
-			TotalHits = data[10];
-			Multiplier = data[11];
-			MultiplierCounter = data[12];
-			Player2Level = data[13];
-			RematchInt = data[14];
+			Target123 = BitConverter.ToInt32(data, 8);
+			TotalShoots = BitConverter.ToInt32(data, 12);
+			TotalHits = BitConverter.ToInt32(data, 16);
+			Multiplier = data[20];
+			MultiplierCounter = data[21];
+			Player2Level = BitConverter.ToInt32(data, 22);
+			RematchInt = data[26];
 		}
 	}
 }

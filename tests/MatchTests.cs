@@ -31,6 +31,12 @@ public class MatchTests {
 		match.GameLogicGO.GetComponent<StartScript>().NewScoreInt = 5;
 		Scenes.Frames(match.gameObject, 2);
 		Assert.StartsWith("5 ", opponent.ScoreText.text);
+
+		match.GameLogicGO.GetComponent<StartScript>().NewScoreInt = 300;
+		match.GameLogicGO.GetComponent<StartScript>().TotalShootsStarted = 400;
+		match.GameLogicGO.GetComponent<StartScript>().TotalShootsHitted = 256;
+		Scenes.Frames(match.gameObject, 2);
+		Assert.StartsWith("300  256/400", opponent.ScoreText.text);
 	}
 
 	[Fact]
