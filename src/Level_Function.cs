@@ -7,7 +7,7 @@ public class Level_Function : MonoBehaviour {
 	
 	private float LevelStartEXP;
 	public float ProgressionF = 1.07f;
-	private int smallest;
+	private int LevelInt;
 	public List<float> LevelEXP = new List<float>();
 
 	// Use this for initialization
@@ -28,31 +28,31 @@ public class Level_Function : MonoBehaviour {
 
 		int TotalEXP = ObscuredPrefs.GetInt("Experience");
 
-		// The thresholds are subtracted in turn. "smallest" keeps the last index where experience
+		// The thresholds are subtracted in turn. "LevelInt" keeps the last index where experience
 		// was still positive. Once the remainder drops to zero or below it only falls further, so
-		// "smallest" stops changing.
+		// "LevelInt" stops changing.
 		for (int i=0; i<LevelEXP.Count; i++) {
 
 			TotalEXP = TotalEXP - (int)LevelEXP[i];
 
 			if(TotalEXP > 0){
-				smallest = i;
+				LevelInt = i;
 			}
 		}
 
 		// Index to level number, e.g. 5000 exp: 5000-2000=3000, then 3000-2100=900, so index 1 and
 		// level 2.
-		smallest++;
+		LevelInt++;
 
-		// Experience of 2000 or less leaves "smallest" at 0, so level 1 is the floor.
-		if(smallest < 1){
-			smallest = 1;
+		// Experience of 2000 or less leaves "LevelInt" at 0, so level 1 is the floor.
+		if(LevelInt < 1){
+			LevelInt = 1;
 		}
 
-		GetComponent<Text>().text = smallest.ToString();
+		GetComponent<Text>().text = LevelInt.ToString();
 
 		// Stored for other scripts and sent to the opponent in the multiplayer frame.
-		ObscuredPrefs.SetInt("MyLevel",smallest);
+		ObscuredPrefs.SetInt("MyLevel",LevelInt);
 
 	}
 }
