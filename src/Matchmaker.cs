@@ -253,7 +253,7 @@ public class Matchmaker : MonoBehaviour {
 			byte[] SendShootsStarted = BitConverter.GetBytes(GameLogicGO.GetComponent<StartScript>().TotalShootsStarted);
 			byte[] SendShootsHitted = BitConverter.GetBytes(GameLogicGO.GetComponent<StartScript>().TotalShootsHitted);
 			
-			byte[] SendMultiplayer = BitConverter.GetBytes(GameLogicGO.GetComponent<StartScript>().MultiPlayer);
+			byte[] SendMultiplier = BitConverter.GetBytes(GameLogicGO.GetComponent<StartScript>().MultiPlayer);
 			byte[] SendMultiplierCounter = BitConverter.GetBytes(GameLogicGO.GetComponent<StartScript>().MultiplierCounter);
 			
 			byte[] SendLevel = BitConverter.GetBytes(ObscuredPrefs.GetInt("MyLevel"));
@@ -276,7 +276,7 @@ public class Matchmaker : MonoBehaviour {
 			Frame.AddRange (SendScore);
 			Frame.AddRange (SendShootsStarted);
 			Frame.AddRange (SendShootsHitted);
-			Frame.Add (SendMultiplayer[0]);
+			Frame.Add (SendMultiplier[0]);
 			Frame.Add (SendMultiplierCounter[0]);
 			Frame.AddRange (SendLevel);
 			Frame.Add (RematchBytes[0]);
@@ -302,7 +302,7 @@ public class Matchmaker : MonoBehaviour {
 			byte[] SendShootsStarted = BitConverter.GetBytes(GameLogicGO.GetComponent<StartScript>().TotalShootsStarted);
 			byte[] SendShootsHitted = BitConverter.GetBytes(GameLogicGO.GetComponent<StartScript>().TotalShootsHitted);
 			
-			byte[] SendMultiplayer = BitConverter.GetBytes(GameLogicGO.GetComponent<StartScript>().MultiPlayer);
+			byte[] SendMultiplier = BitConverter.GetBytes(GameLogicGO.GetComponent<StartScript>().MultiPlayer);
 			byte[] SendMultiplierCounter = BitConverter.GetBytes(GameLogicGO.GetComponent<StartScript>().MultiplierCounter);
 			
 			byte[] SendLevel = BitConverter.GetBytes(ObscuredPrefs.GetInt("MyLevel"));
@@ -324,7 +324,7 @@ public class Matchmaker : MonoBehaviour {
 			Frame.AddRange (SendScore);
 			Frame.AddRange (SendShootsStarted);
 			Frame.AddRange (SendShootsHitted);
-			Frame.Add (SendMultiplayer[0]);
+			Frame.Add (SendMultiplier[0]);
 			Frame.Add (SendMultiplierCounter[0]);
 			Frame.AddRange (SendLevel);
 			Frame.Add (RematchBytes[0]);
