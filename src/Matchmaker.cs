@@ -212,9 +212,9 @@ public class Matchmaker : MonoBehaviour {
 	/// </summary>
 	public void SendUrlSecond(){
 		
-		string p2Url = GooglePlayGames.PlayGamesPlatform.Instance.GetUserImageUrl();
+		string PhotoUrl = GooglePlayGames.PlayGamesPlatform.Instance.GetUserImageUrl();
 		
-		byte[] SendPhotoBytes = System.Text.Encoding.UTF8.GetBytes(p2Url);
+		byte[] SendPhotoBytes = System.Text.Encoding.UTF8.GetBytes(PhotoUrl);
 		
 		GooglePlayGames.PlayGamesPlatform.Instance.RealTime.SendMessageToAll(true,SendPhotoBytes);
 	}
